@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Puts menu buttons back to fixed scales, one frame after another script sets fixSize.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Tracks the four triangles around this object and lets them shrink back to nothing; filling all
