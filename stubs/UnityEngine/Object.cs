@@ -41,6 +41,17 @@ namespace UnityEngine {
 			PlayerLoop.Destroy(obj);
 		}
 
+		/// <summary>
+		/// The first component of the type in the scene, active or not.
+		/// </summary>
+		public static Object FindObjectOfType (Type type) {
+			return PlayerLoop.Find(type);
+		}
+
+		public static T FindObjectOfType<T> () where T : Object {
+			return (T)FindObjectOfType(typeof(T));
+		}
+
 		public override string ToString () {
 			return name + " (" + GetType().Name + ")";
 		}

@@ -95,6 +95,19 @@ namespace UnityEngine {
 			return null;
 		}
 
+		internal static Object Find (Type type) {
+			foreach (GameObject gameObject in objects) {
+				if (InScene(gameObject) == true) {
+					foreach (Component component in gameObject.components) {
+						if (type.IsInstanceOfType(component) == true) {
+							return component;
+						}
+					}
+				}
+			}
+			return null;
+		}
+
 		/// <summary>
 		/// Sends Awake at once to the scripts of a new clone that are active.
 		/// </summary>
