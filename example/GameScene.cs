@@ -78,7 +78,7 @@ public static class GameScene {
 
 		GameObject player = Prefab("Player");
 		player.tag = "Player";
-		player.AddComponent<SphereCollider>().radius = 0.25f;
+		player.AddComponent<SphereCollider>().radius = 0.2f;
 		PlayerScript playerScript = player.AddComponent<PlayerScript>();
 		playerScript.zoneEnterParticle = particle;
 		playerScript.playerDeathParticle = Particle("PlayerDeathParticle");
@@ -88,7 +88,7 @@ public static class GameScene {
 
 		GameObject point = Prefab("Point");
 		point.tag = "GamePoint";
-		point.AddComponent<SphereCollider>().radius = 0.3f;
+		point.AddComponent<SphereCollider>().radius = 0.2f;
 		PointScript pointScript = point.AddComponent<PointScript>();
 		pointScript.pointExplodeParticle = particle;
 		pointScript.pointGrabExplodeParticle = particle;

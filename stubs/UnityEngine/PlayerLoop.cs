@@ -22,21 +22,24 @@ namespace UnityEngine {
 		public static void Frame (float deltaTime) {
 			Time.deltaTime = deltaTime;
 			Input.BeginFrame();
-			foreach (MonoBehaviour script in Scripts()) {
-				Awake(script);
-			}
-			List<MonoBehaviour> starting = Scripts().FindAll(script => script.started == false);
-			while (starting.Count > 0) {
+			while (true) {
+				List<MonoBehaviour> starting = Scripts().FindAll(script => script.started == false && Live(script) == true);
 				foreach (MonoBehaviour script in starting) {
-					if (Live(script) == true && script.awoken == true && script.started == false) {
+					Awake(script);
+				}
+				starting = starting.FindAll(script => script.awoken == true);
+				if (starting.Count == 0) {
+					break;
+				}
+				foreach (MonoBehaviour script in starting) {
+					if (script.started == false && Live(script) == true) {
 						script.started = true;
 						Send(script, "Start", null);
 					}
 				}
-				starting = Scripts().FindAll(script => script.started == false && script.awoken == false && Live(script));
-				foreach (MonoBehaviour script in starting) {
-					Awake(script);
-				}
+			}
+			foreach (MonoBehaviour script in Scripts()) {
+				Awake(script);
 			}
 			Triggers();
 			foreach (MonoBehaviour script in Scripts()) {
