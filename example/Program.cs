@@ -47,7 +47,7 @@ public static class Program {
 				}
 				break;
 			case "axis":
-				Input.SetAxis(words[1], Number(words[2]));
+				Input.SetAxis(string.Join(" ", words, 1, words.Length - 2), Number(words[words.Length - 1]));
 				break;
 			case "click":
 				Vector3 at = new Vector3(Number(words[1]), Number(words[2]), 0);

@@ -95,34 +95,26 @@ public class Gameplay : MonoBehaviour {
 			enemySpawnTimer = 0;
 		}
 
-		if (Track05Destroy == true)
-		{
-			Track05Enabled = false;
-			track05.SetActive(false);
-			Track05Destroy = false;
-		}
-		if (Track06Destroy == true)
-		{
-			Track06Enabled = false;
-			track06.SetActive(false);
-			Track06Destroy = false;
-		}
-		if (Track07Destroy == true)
-		{
-			Track07Enabled = false;
-			track07.SetActive(false);
-			Track07Destroy = false;
-		}
-		if (Track08Destroy == true)
-		{
-			Track08Enabled = false;
-			track08.SetActive(false);
-			Track08Destroy = false;
-		}
+		DestroyTrack(ref Track05Destroy, ref Track05Enabled, track05);
+		DestroyTrack(ref Track06Destroy, ref Track06Enabled, track06);
+		DestroyTrack(ref Track07Destroy, ref Track07Enabled, track07);
+		DestroyTrack(ref Track08Destroy, ref Track08Enabled, track08);
 
 		if (collided == true)
 		{
 			EndRound();
+		}
+	}
+
+	/// <summary>
+	/// Turns a destroy request into a disabled, hidden track.
+	/// </summary>
+	void DestroyTrack (ref bool destroy, ref bool trackEnabled, GameObject track) {
+		if (destroy == true)
+		{
+			trackEnabled = false;
+			track.SetActive(false);
+			destroy = false;
 		}
 	}
 

@@ -4,9 +4,12 @@ using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
+	/// <summary>
+	/// Own numbering; the numbers below 100 name no key.
+	/// </summary>
 	public enum KeyCode {
 		None,
-		Backspace, Tab, Return, Space, CapsLock,
+		Backspace = 100, Tab, Return, Space, CapsLock,
 		LeftShift, RightShift, LeftControl, RightControl, LeftAlt, RightAlt,
 		LeftCommand, LeftApple, RightCommand, RightApple,
 		UpArrow, DownArrow, LeftArrow, RightArrow,
