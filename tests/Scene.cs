@@ -80,12 +80,9 @@ public abstract class Scene : IDisposable {
 	/// </summary>
 	protected static GameObject EnemyPrefab<T> () where T : MonoBehaviour {
 		Gameplay gameplay = Find<Gameplay>();
-		foreach (GameObject enemy in gameplay.enemy02Chooser.GetComponent<Enemy02Chooser>().enemy02) {
-			if (enemy.GetComponent<T>() != null) {
-				return enemy;
-			}
-		}
-		return gameplay.enemy01Chooser.GetComponent<Enemy01Chooser>().enemy01[2];
+		GameObject[] enemies = gameplay.enemy01Chooser.GetComponent<Enemy01Chooser>().enemy01;
+		return System.Array.Find(enemies, enemy => enemy.GetComponent<T>() != null)
+			?? System.Array.Find(gameplay.enemy02Chooser.GetComponent<Enemy02Chooser>().enemy02, enemy => enemy.GetComponent<T>() != null);
 	}
 
 	/// <summary>
