@@ -56,7 +56,7 @@ public class EnemyTests : Scene {
 		RemovePlayer();
 		GameObject enemy = Spawn<Enemy03>();
 		Transform indicator = enemy.GetComponent<Enemy03>().indicator.transform;
-		Assert.NotEqual(Quaternion.identity, indicator.rotation);
+		Assert.True(indicator.rotation != Quaternion.identity);
 		RunUntil(() => enemy.transform.localScale.x > 1, 900);
 		Assert.Contains(enemy.transform.position, GameScene.zones);
 		int frames = RunUntil(() => enemy == false, 300);
@@ -93,7 +93,7 @@ public class EnemyTests : Scene {
 		Enemy05 enemy = Spawn<Enemy05>().GetComponent<Enemy05>();
 		RotateXYZ spinner = enemy.spinner.GetComponent<RotateXYZ>();
 		Run("frames 10");
-		Assert.NotEqual(Quaternion.identity, spinner.transform.rotation);
+		Assert.True(spinner.transform.rotation != Quaternion.identity);
 		RunUntil(() => spinner.enabled == false, 900);
 		Assert.False(enemy.writhingParticle.activeSelf);
 		Run("frames 1");
