@@ -49,7 +49,7 @@ namespace UnityEngine {
 	public static class Screen {
 		public static int width { get; private set; } = 1920;
 		public static int height { get; private set; } = 1080;
-		public static bool fullScreen { get; set; } = true;
+		public static bool fullScreen { get; private set; } = true;
 
 		/// <summary>
 		/// The resolutions the stand-in's monitor offers, smallest first.

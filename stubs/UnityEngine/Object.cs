@@ -130,11 +130,6 @@ namespace UnityEngine {
 			get { return gameObject.transform; }
 		}
 
-		public string tag {
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
-		}
-
 		public T GetComponent<T> () where T : class {
 			return gameObject.GetComponent<T>();
 		}

@@ -10,12 +10,11 @@ namespace UnityEngine {
 		Transform parentTransform;
 
 		public Vector3 localPosition { get; set; }
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		internal Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
 		public Transform parent {
 			get { return parentTransform; }
-			set { SetParent(value); }
 		}
 
 		public Vector3 position {
