@@ -19,7 +19,7 @@ namespace UnityEngine {
 		}
 
 		static GameObject CopyHierarchy (GameObject original, Dictionary<Object, Object> map) {
-			GameObject copy = new GameObject(original.name, true);
+			GameObject copy = new GameObject(original.name);
 			copy.tag = original.tag;
 			copy.SetActive(original.activeSelf);
 			map[original] = copy;

@@ -78,17 +78,12 @@ namespace UnityEngine {
 			get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public GameObject (string name) : this(name, true) {
-		}
-
-		internal GameObject (string name, bool inScene) {
+		public GameObject (string name) {
 			this.name = name;
 			transform = new Transform();
 			transform.gameObject = this;
 			components.Add(transform);
-			if (inScene == true) {
-				PlayerLoop.Register(this);
-			}
+			PlayerLoop.Register(this);
 		}
 
 		/// <summary>

@@ -38,16 +38,18 @@ namespace UnityEngine {
 					}
 				}
 			}
-			foreach (MonoBehaviour script in Scripts()) {
+			// Scripts added after this list is taken have not started, so they wait for the next frame.
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour script in scripts) {
 				Awake(script);
 			}
 			Triggers();
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in scripts) {
 				if (script.started == true && Live(script) == true) {
 					Send(script, "Update", null);
 				}
 			}
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in scripts) {
 				if (script.started == true && Live(script) == true) {
 					Send(script, "LateUpdate", null);
 				}
@@ -112,11 +114,11 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Sends Awake at once to the scripts of a new clone that are active.
+		/// Sends Awake at once to the scripts of a new clone; Awake skips those that are inactive.
 		/// </summary>
 		internal static void AwakeAll (GameObject root) {
 			foreach (Component component in root.components) {
-				if (component is MonoBehaviour script && root.activeInHierarchy == true) {
+				if (component is MonoBehaviour script) {
 					Awake(script);
 				}
 			}
@@ -205,14 +207,21 @@ namespace UnityEngine {
 				}
 			}
 			touching = now;
-			entered.Sort((p, q) => p.Item1.id != q.Item1.id ? p.Item1.id.CompareTo(q.Item1.id) : p.Item2.id.CompareTo(q.Item2.id));
-			exited.Sort((p, q) => p.Item1.id != q.Item1.id ? p.Item1.id.CompareTo(q.Item1.id) : p.Item2.id.CompareTo(q.Item2.id));
+			entered.Sort(ByIds);
+			exited.Sort(ByIds);
 			foreach ((SphereCollider a, SphereCollider b) in entered) {
 				SendPair(a, b, "OnTriggerEnter");
 			}
 			foreach ((SphereCollider a, SphereCollider b) in exited) {
 				SendPair(a, b, "OnTriggerExit");
 			}
+		}
+
+		/// <summary>
+		/// Orders pairs by their colliders' ids, so the messages go out in the same order every run.
+		/// </summary>
+		static int ByIds ((SphereCollider, SphereCollider) p, (SphereCollider, SphereCollider) q) {
+			return p.Item1.id != q.Item1.id ? p.Item1.id.CompareTo(q.Item1.id) : p.Item2.id.CompareTo(q.Item2.id);
 		}
 
 		static void SendPair (SphereCollider a, SphereCollider b, string message) {
