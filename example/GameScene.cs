@@ -14,7 +14,8 @@ public static class GameScene {
 	};
 
 	/// <summary>
-	/// Empties the stand-in's scene and builds the game's scene in it.
+	/// Empties the stand-in's scene and builds the game's scene in it, then wakes its scripts as
+	/// the engine does when it loads a scene.
 	/// </summary>
 	public static void Build () {
 		PlayerLoop.Reset();
@@ -172,6 +173,7 @@ public static class GameScene {
 		FillBlanks(tutorial);
 		FillBlanks(Make("ButtonResizeFix", null).AddComponent<ButtonResizeFix>());
 		FillBlanks(Make("ControlsFlashing", null).AddComponent<ControlsFlashing>());
+		PlayerLoop.Load();
 	}
 
 	static GameObject Make (string name, Transform parent, Vector3 localPosition = default) {

@@ -73,6 +73,18 @@ public class SaveTests : Scene {
 	}
 
 	[Fact]
+	public void SaveDataIsReadAsTheSceneLoadsSoShowAndQuitBeforeAnyFrameKeepIt () {
+		System.IO.File.WriteAllText(savePath, "int\tenemiesDestroyed\t5\n");
+		PlayerPrefs.path = savePath;
+		GameScene.Build();
+		System.IO.StringWriter shown = new System.IO.StringWriter();
+		Program.Execute("show SaveManager.enemiesDestroyed", shown);
+		PlayerLoop.Quit();
+		Assert.Equal("SaveManager.enemiesDestroyed = 5", shown.ToString().Trim());
+		Assert.Contains("int\tenemiesDestroyed\t5", System.IO.File.ReadAllLines(savePath));
+	}
+
+	[Fact]
 	public void AMissingKeyKeepsItsStartingValue () {
 		System.IO.File.WriteAllText(savePath, "int\tcurrentPlayer\t3\n");
 		NextRun();

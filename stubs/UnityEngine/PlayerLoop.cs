@@ -61,6 +61,16 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
+		/// Sends Awake to the scene's active scripts, as the engine does when it loads a scene,
+		/// before the first frame. Start still waits for the first frame.
+		/// </summary>
+		public static void Load () {
+			foreach (MonoBehaviour script in Scripts()) {
+				Awake(script);
+			}
+		}
+
+		/// <summary>
 		/// Sends OnApplicationQuit to every script in the scene.
 		/// </summary>
 		public static void Quit () {
