@@ -185,10 +185,11 @@ public class AudioManager : MonoBehaviour {
 	}
 
 	public void PlayMenuSelected(){
-		// There is no null or audioEnabled check here, so this plays even while sound is off;
 		// BingPlayer3 is shared with the bing rotation and can cut it off.
-		BingPlayer3.clip = menuSelected;
-		BingPlayer3.Play ();
+		if (audioEnabled == true) {
+			BingPlayer3.clip = menuSelected;
+			BingPlayer3.Play ();
+		}
 	}
 
 	public void PlayMenuClick(){
@@ -464,8 +465,9 @@ public class AudioManager : MonoBehaviour {
 
 	public void CycleMusic1(){
 		GameMusicPlayer.clip = music1;
-		// CycleMusic1 ignores musicEnabled.
-		GameMusicPlayer.gameObject.GetComponent<AudioSource>().Play();
+		if (musicEnabled == true) {
+			GameMusicPlayer.gameObject.GetComponent<AudioSource>().Play();
+		}
 	}
 		
 	public static bool setVol = false;

@@ -594,16 +594,17 @@ public class CustomControls : MonoBehaviour {
 
 
             // This is the fallback for keys that type a character. The text is upper-cased so it
-            // matches a KeyCode name, for example "a" becomes "A", which gives KeyCode.A. Text
-            // that names no KeyCode throws, and the exception is swallowed, so tempCustom stays at
-            // "nothing" and the wait goes on.
+            // matches a KeyCode name, for example "a" becomes "A", which gives KeyCode.A, and a
+            // digit gets the "Alpha" prefix, so "1" gives KeyCode.Alpha1. Text that names no
+            // KeyCode throws, and the exception is swallowed, so tempCustom stays at "nothing" and
+            // the wait goes on.
             if (tempCustom == KeyCode.Joystick8Button19 && Input.anyKeyDown)
             {
                 if (!String.IsNullOrEmpty(Input.inputString))
                 {
                     try
                     {
-                        tempCustom = (KeyCode)Enum.Parse(typeof(KeyCode), Input.inputString.ToUpper());
+                        tempCustom = (KeyCode)Enum.Parse(typeof(KeyCode), (Char.IsDigit(Input.inputString[0]) ? "Alpha" : "") + Input.inputString.ToUpper());
                     }
                     catch
                     {

@@ -57,8 +57,9 @@ public class ResolutionMenu : MonoBehaviour
             resolutions = Screen.resolutions;
 
             // -1 means no saved choice, so the last entry in Screen.resolutions is used as the
-            // default.
-            if (SaveManager.resolutionCustom == -1)
+            // default; so is it when the saved index is past the end of the array, as when the
+            // monitor now reports fewer resolutions.
+            if (SaveManager.resolutionCustom == -1 || SaveManager.resolutionCustom >= resolutions.Length)
             {
 
                 currentRes = resolutions.Length - 1;
@@ -70,8 +71,6 @@ public class ResolutionMenu : MonoBehaviour
             else
             {
 
-                // A saved index is used as is; if the monitor now reports fewer resolutions, it
-                // can be past the end of the array.
                 currentRes = SaveManager.resolutionCustom;
 
             }

@@ -16,6 +16,9 @@ public class SoundTests : Scene {
 		Assert.False(audio.musicPlayer.isPlaying);
 		audio.PlayFail();
 		Assert.False(audio.FailPlayer.isPlaying);
+		Run("call AudioManager.CycleMusic1\ncall AudioManager.PlayMenuSelected");
+		Assert.False(audio.GameMusicPlayer.isPlaying);
+		Assert.False(audio.BingPlayer3.isPlaying);
 
 		SaveManager.audioVolume = 0.5f;
 		SaveManager.buttonPlayer2 = 0.8f;
@@ -121,6 +124,8 @@ public class RebindingTests : Scene {
 		Assert.Equal("<PRESS INPUT>", menu.PressToSetButton02.text);
 		Run("axis JoyAxis5 0\nkey c\nframes 2");
 		Assert.Equal(KeyCode.C, SaveManager.customButton02);
+		Run("key 1\nframes 2");
+		Assert.Equal(KeyCode.Alpha1, SaveManager.customButton03);
 	}
 
 	[Fact]
@@ -186,6 +191,8 @@ public class DisplayTests : Scene {
 		Assert.Equal(1, SaveManager.resolutionCustom);
 		Run("set ResolutionMenu.ResArrowRightButton true\nframes 1\nset ResolutionMenu.setBackRes true\nframes 1");
 		Assert.Equal("1600x900", menu.resolutionText.text);
+		Run("set SaveManager.resolutionCustom 5\ncall ResolutionMenu.RefreshGFX\nframes 1");
+		Assert.Equal(2, SaveManager.resolutionCustom);
 	}
 
 	[Fact]
