@@ -796,7 +796,7 @@ public class PlayerScript : MonoBehaviour {
 						moveToZone02 = true;
 						activeTrack = 1;
 					}
-					else if (activeZone == 3)
+					else if (activeZone == 3 && Gameplay.Track06Enabled == true)
 					{
 						playerMoving = true;
 						moveToZone02 = true;
@@ -809,7 +809,7 @@ public class PlayerScript : MonoBehaviour {
 						moveToZone01 = true;
 						activeTrack = 3;
 					}
-					else if (activeZone == 5)
+					else if (activeZone == 5 && Gameplay.Track05Enabled == true)
 					{
 						playerMoving = true;
 						moveToZone02 = true;
@@ -826,13 +826,13 @@ public class PlayerScript : MonoBehaviour {
 						moveToZone03 = true;
 						activeTrack = 2;
 					}
-					else if (activeZone == 2)
+					else if (activeZone == 2 && Gameplay.Track06Enabled == true)
 					{
 						playerMoving = true;
 						moveToZone03 = true;
 						activeTrack = 6;
 					}
-					else if (activeZone == 4)
+					else if (activeZone == 4 && Gameplay.Track07Enabled == true)
 					{
 						playerMoving = true;
 						goingLeft = true;
@@ -862,14 +862,14 @@ public class PlayerScript : MonoBehaviour {
 						moveToZone01 = true;
 						activeTrack = 1;
 					}
-					else if (activeZone == 3)
+					else if (activeZone == 3 && Gameplay.Track07Enabled == true)
 					{
 						playerMoving = true;
 						goingLeft = true;
 						moveToZone04 = true;
 						activeTrack = 7;
 					}
-					else if (activeZone == 5)
+					else if (activeZone == 5 && Gameplay.Track08Enabled == true)
 					{
 						playerMoving = true;
 						moveToZone04 = true;
@@ -886,7 +886,7 @@ public class PlayerScript : MonoBehaviour {
 						moveToZone05 = true;
 						activeTrack = 4;
 					}
-					else if (activeZone == 2)
+					else if (activeZone == 2 && Gameplay.Track05Enabled == true)
 					{
 						playerMoving = true;
 						moveToZone05 = true;
@@ -899,7 +899,7 @@ public class PlayerScript : MonoBehaviour {
 						moveToZone01 = true;
 						activeTrack = 2;
 					}
-					else if (activeZone == 4)
+					else if (activeZone == 4 && Gameplay.Track08Enabled == true)
 					{
 						playerMoving = true;
 						moveToZone05 = true;

@@ -40,6 +40,9 @@ public class MovingTests : Scene {
 		Assert.False(PlayerScript.playerMoving);
 		Assert.False(PlayerScript.buttonLeft);
 		Assert.Equal(2, PlayerScript.activeZone);
+		Run("click 363 540");
+		Assert.False(PlayerScript.playerMoving);
+		Assert.True(Gameplay.gameOn);
 	}
 
 	[Fact]
