@@ -104,6 +104,7 @@ public class Enemy04 : MonoBehaviour {
 			Instantiate (enemyExplodeParticle, transform.position, Quaternion.identity);
 			Gameplay.Track05Destroy = true;
 			Triangles.track05Gone = true;
+			Gameplay.enemy04Present = false;
 			Destroy (gameObject);
 		}
 		if (other.gameObject.tag == "Track06") {
@@ -111,6 +112,7 @@ public class Enemy04 : MonoBehaviour {
 			Instantiate (enemyExplodeParticle, transform.position, Quaternion.identity);
 			Gameplay.Track06Destroy = true;
 			Triangles.track06Gone = true;
+			Gameplay.enemy04Present = false;
 			Destroy (gameObject);
 		}
 		if (other.gameObject.tag == "Track07") {
@@ -118,6 +120,7 @@ public class Enemy04 : MonoBehaviour {
 			Instantiate (enemyExplodeParticle, transform.position, Quaternion.identity);
 			Gameplay.Track07Destroy = true;
 			Triangles.track07Gone = true;
+			Gameplay.enemy04Present = false;
 			Destroy (gameObject);
 		}
 		if (other.gameObject.tag == "Track08") {
@@ -125,6 +128,7 @@ public class Enemy04 : MonoBehaviour {
 			Instantiate (enemyExplodeParticle, transform.position, Quaternion.identity);
 			Gameplay.Track08Destroy = true;
 			Triangles.track08Gone = true;
+			Gameplay.enemy04Present = false;
 			Destroy (gameObject);
 		}
 	}

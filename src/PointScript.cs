@@ -70,8 +70,8 @@ public class PointScript : MonoBehaviour {
 	void Update ()
 	{
 
-		// Once the delay has passed, the timer is parked at 2 below, which keeps it out of both
-		// this branch and the activation window, so activation runs only once.
+		// Once the delay has passed, the timer is parked at 2 below, which keeps it out of this
+		// branch; activation runs only once, while actualPoint is still hidden.
 		if(pointSpawnTimer <= 0.75f)
 		{
 
@@ -79,9 +79,9 @@ public class PointScript : MonoBehaviour {
 
 		}
 
-		// The upper bound of 0.95 only matters before the timer is parked; a single frame longer
-		// than about 0.2 seconds could carry the timer past it and the point would never activate.
-		if(pointSpawnTimer > 0.75f && pointSpawnTimer <= 0.95f)
+		// A single long frame can carry the timer well past 0.75, so any time past the delay
+		// activates the point.
+		if(pointSpawnTimer > 0.75f && actualPoint.activeSelf == false)
 		{
 
 			GetComponent<SphereCollider>().enabled = true;

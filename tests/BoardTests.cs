@@ -130,6 +130,10 @@ public class PointTests : Scene {
 		Assert.Equal(1, Gameplay.roundPointsGrabbed);
 		Run("frames 1");
 		Assert.True(Find<PointScript>());
+		for (int i = 0; i < 3; i++) {
+			PlayerLoop.Frame(0.5f);
+		}
+		Assert.True(Find<PointScript>().actualPoint.activeSelf);
 	}
 
 	[Fact]

@@ -79,9 +79,11 @@ public class EnemyTests : Scene {
 	[Fact]
 	public void Enemy04DestroysTheExtraTrackItTouches () {
 		RemovePlayer();
+		Gameplay.enemy04Present = true;
 		GameObject enemy = Spawn<Enemy04>();
 		RunUntil(() => enemy == false, 900);
 		Run("frames 1");
+		Assert.False(Gameplay.enemy04Present);
 		bool[] enabled = { Gameplay.Track05Enabled, Gameplay.Track06Enabled, Gameplay.Track07Enabled, Gameplay.Track08Enabled };
 		Assert.Single(enabled, on => on == false);
 		Assert.Null(GameObject.FindGameObjectWithTag("Track0" + (System.Array.IndexOf(enabled, false) + 5)));
