@@ -34,7 +34,7 @@ public class Enemy02Weakness : MonoBehaviour {
 			Instantiate(pointExplodeParticle, transform.position, Quaternion.identity);
 			Instantiate(pointGrabExplodeParticle, transform.position, Quaternion.identity);
 			Instantiate(enemyExplodeParticle, transform.position, Quaternion.identity);
-			Instantiate(pointsText, transform.position, Quaternion.identity);
+			Instantiate(pointsText, transform.position, Quaternion.identity).GetComponent<PointsText>().pointsValue = 2 * Gameplay.multiplierNumber;
 			Gameplay.enemy02Present = false;
 			Destroy(enemy02);
 		}

@@ -88,7 +88,7 @@ public class Enemy03 : MonoBehaviour {
 				}
 
 			}
-			else {
+			else if (destroy == false) {
 				AudioManager.Instance.PlayEnemyExplode ();
 				AudioManager.Instance.BuyYes ();
 				Instantiate (enemyExplodeParticle, transform.position, Quaternion.identity);

@@ -564,7 +564,7 @@ public class PointScript : MonoBehaviour {
 
             Instantiate(pointGrabExplodeParticle, gameObject.transform.position, Quaternion.identity);
 
-            Instantiate(pointsText, gameObject.transform.position, Quaternion.identity);
+            Instantiate(pointsText, gameObject.transform.position, Quaternion.identity).GetComponent<PointsText>().pointsValue = Gameplay.multiplierNumber;
 
             Destroy(gameObject);
 

@@ -25,8 +25,8 @@ public class PointsText : MonoBehaviour
     void Start()
     {
 
-        // pointsValue is set on the prefab, so the text does not reflect the multiplier added in
-        // PointScript.
+        // pointsValue is set on the prefab, and a spawner that scores by the multiplier sets it to
+        // what it added before this runs.
         pointsFront.text = "+" + pointsValue.ToString();
 
         pointsBack.text = "+" + pointsValue.ToString();
@@ -51,7 +51,7 @@ public class PointsText : MonoBehaviour
         if(timer01 >= 1)
         {
 
-            // Once the scale passes zero the fade stops; the object is never destroyed here.
+            // Once the scale passes zero the fade stops and the object is destroyed.
             if (pointsTextF.transform.localScale.x > 0)
             {
 
@@ -64,6 +64,13 @@ public class PointsText : MonoBehaviour
                 pointsTextB.GetComponent<Renderer>().material.color = color2;
 
                 pointsTextF.transform.localScale = new Vector3(pointsTextF.transform.localScale.x - Time.deltaTime * 0.75f, pointsTextF.transform.localScale.y - Time.deltaTime * 0.75f, pointsTextF.transform.localScale.z - Time.deltaTime * 0.75f);
+
+            }
+
+            else
+            {
+
+                Destroy(gameObject);
 
             }
 

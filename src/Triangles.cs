@@ -523,7 +523,7 @@ public class Triangles : MonoBehaviour {
                  CameraShakeNew.shakeSmall = true;
                  Gameplay.playerScore += 5*Gameplay.multiplierNumber;
                  Gameplay.achievementCheck = true;
-                 Instantiate(pointsText, gameObject.transform.position, Quaternion.identity);
+                 Instantiate(pointsText, gameObject.transform.position, Quaternion.identity).GetComponent<PointsText>().pointsValue = 5*Gameplay.multiplierNumber;
                  Gameplay.roundDiamondsFilled++;
                  // Hands clean-up to the reset block at the start of the next Update.
                  resetTriangles = true;

@@ -30,7 +30,7 @@ public class Tutorial : MonoBehaviour
 
     /// <summary>
     /// Set from outside, for example by the Next button. It is cleared here after the 0.45 second
-    /// swap delay.
+    /// swap delay, or by a reset.
     /// </summary>
     public static bool next = false;
     public static bool reset;
@@ -85,6 +85,10 @@ public class Tutorial : MonoBehaviour
             nextButton.SetActive(true);
             startButton.SetActive(false);
             reset = false;
+            // A Next press still within its delay is dropped, so the tutorial starts on page 1.
+            next = false;
+            tutTimer = 0f;
+            tutPart = false;
 
             gameObject.SetActive(false);
         }
