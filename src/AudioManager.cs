@@ -466,7 +466,7 @@ public class AudioManager : MonoBehaviour {
 	public void CycleMusic1(){
 		GameMusicPlayer.clip = music1;
 		if (musicEnabled == true) {
-			GameMusicPlayer.gameObject.GetComponent<AudioSource>().Play();
+			GameMusicPlayer.Play();
 		}
 	}
 		

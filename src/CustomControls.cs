@@ -50,14 +50,14 @@ public class CustomControls : MonoBehaviour {
         // as they are in the scene.
         if (SaveManager.customControls == 0)
         {
-            customizedMenu.gameObject.SetActive(false);
-            defaultMenu.gameObject.SetActive(true);
+            customizedMenu.SetActive(false);
+            defaultMenu.SetActive(true);
         }
 
         if (SaveManager.customControls == 1)
         {
-            defaultMenu.gameObject.SetActive(false);
-            customizedMenu.gameObject.SetActive(true);
+            defaultMenu.SetActive(false);
+            customizedMenu.SetActive(true);
 
             // A slot bound to an axis keeps a non-empty axis name, so the axis name is shown.
             // Otherwise the KeyCode name is shown.
@@ -66,28 +66,28 @@ public class CustomControls : MonoBehaviour {
                 PressToSetButton01.text = Enum.GetName(typeof(KeyCode), SaveManager.customButton01);
             }
             else
-                PressToSetButton01.text = SaveManager.customButtonAxis01.ToString();
+                PressToSetButton01.text = SaveManager.customButtonAxis01;
 
             if (String.IsNullOrEmpty(SaveManager.customButtonAxis02))
             {
                 PressToSetButton02.text = Enum.GetName(typeof(KeyCode), SaveManager.customButton02);
             }
             else
-                PressToSetButton02.text = SaveManager.customButtonAxis02.ToString();
+                PressToSetButton02.text = SaveManager.customButtonAxis02;
 
             if (String.IsNullOrEmpty(SaveManager.customButtonAxis03))
             {
                 PressToSetButton03.text = Enum.GetName(typeof(KeyCode), SaveManager.customButton03);
             }
             else
-                PressToSetButton03.text = SaveManager.customButtonAxis03.ToString();
+                PressToSetButton03.text = SaveManager.customButtonAxis03;
 
             if (String.IsNullOrEmpty(SaveManager.customButtonAxis04))
             {
                 PressToSetButton04.text = Enum.GetName(typeof(KeyCode), SaveManager.customButton04);
             }
             else
-                PressToSetButton04.text = SaveManager.customButtonAxis04.ToString();
+                PressToSetButton04.text = SaveManager.customButtonAxis04;
         }
     }
 
@@ -100,10 +100,10 @@ public class CustomControls : MonoBehaviour {
             PressToSetButton01.text = "<PRESS INPUT>";
 			// Only the first slot is shown at the start of a pass. The other slots appear one by
 			// one as each step begins.
-			button01.gameObject.SetActive(true);
-            button02.gameObject.SetActive(false);
-            button03.gameObject.SetActive(false);
-            button04.gameObject.SetActive(false);
+			button01.SetActive(true);
+            button02.SetActive(false);
+            button03.SetActive(false);
+            button04.SetActive(false);
 
             if (waitForPress == false)
             {
@@ -115,7 +115,7 @@ public class CustomControls : MonoBehaviour {
                 {
                     SaveManager.customButtonAxis01 = axisCustom;
                     SaveManager.customButton01 = KeyCode.Joystick8Button19;
-                    PressToSetButton01.text = SaveManager.customButtonAxis01.ToString();
+                    PressToSetButton01.text = SaveManager.customButtonAxis01;
                 }
                 else
                 {
@@ -136,7 +136,7 @@ public class CustomControls : MonoBehaviour {
 		if (set02 == true)
 		{
             PressToSetButton02.text = "<PRESS INPUT>";
-            button02.gameObject.SetActive(true);
+            button02.SetActive(true);
 
             if (waitForPress == false)
             {
@@ -146,7 +146,7 @@ public class CustomControls : MonoBehaviour {
                 {
                     SaveManager.customButtonAxis02 = axisCustom;
                     SaveManager.customButton02 = KeyCode.Joystick8Button19;
-                    PressToSetButton02.text = SaveManager.customButtonAxis02.ToString();
+                    PressToSetButton02.text = SaveManager.customButtonAxis02;
                 }
                 else
                 {
@@ -164,7 +164,7 @@ public class CustomControls : MonoBehaviour {
 		if (set03 == true)
 		{
             PressToSetButton03.text = "<PRESS INPUT>";
-            button03.gameObject.SetActive(true);
+            button03.SetActive(true);
 
             if (waitForPress == false)
             {
@@ -174,7 +174,7 @@ public class CustomControls : MonoBehaviour {
                 {
                     SaveManager.customButtonAxis03 = axisCustom;
                     SaveManager.customButton03 = KeyCode.Joystick8Button19;
-                    PressToSetButton03.text = SaveManager.customButtonAxis03.ToString();
+                    PressToSetButton03.text = SaveManager.customButtonAxis03;
                 }
                 else
                 {
@@ -192,7 +192,7 @@ public class CustomControls : MonoBehaviour {
 		if (set04 == true)
 		{
             PressToSetButton04.text = "<PRESS INPUT>";
-            button04.gameObject.SetActive(true);
+            button04.SetActive(true);
 
             if (waitForPress == false)
             {
@@ -202,7 +202,7 @@ public class CustomControls : MonoBehaviour {
                 {
                     SaveManager.customButtonAxis04 = axisCustom;
                     SaveManager.customButton04 = KeyCode.Joystick8Button19;
-                    PressToSetButton04.text = SaveManager.customButtonAxis04.ToString();
+                    PressToSetButton04.text = SaveManager.customButtonAxis04;
                 }
                 else
                 {
@@ -218,9 +218,9 @@ public class CustomControls : MonoBehaviour {
                 customizing = false;
 				// These buttons were hidden in Customize to block menu use while capturing, and
 				// are shown again here.
-				customizeButton.GetComponent<SpriteRenderer>().enabled = true;
-				defaultsButton.GetComponent<SpriteRenderer>().enabled = true;
-				backButton.GetComponent<SpriteRenderer>().enabled = true;
+				customizeButton.enabled = true;
+				defaultsButton.enabled = true;
+				backButton.enabled = true;
             }
 		}
 
@@ -622,11 +622,11 @@ public class CustomControls : MonoBehaviour {
 	void Customize ()
 	{
         tempCustom = KeyCode.Joystick8Button19;
-		defaultMenu.gameObject.SetActive(false);
-		customizedMenu.gameObject.SetActive(true);
-		customizeButton.GetComponent<SpriteRenderer>().enabled = false;
-		defaultsButton.GetComponent<SpriteRenderer>().enabled = false;
-		backButton.GetComponent<SpriteRenderer>().enabled = false;
+		defaultMenu.SetActive(false);
+		customizedMenu.SetActive(true);
+		customizeButton.enabled = false;
+		defaultsButton.enabled = false;
+		backButton.enabled = false;
 		// The custom scheme is marked as in use before any binding is captured.
 		SaveManager.customControls = 1;
 		customizing = true;
@@ -641,13 +641,13 @@ public class CustomControls : MonoBehaviour {
 	void Defaults ()
 	{
 
-		button01.gameObject.SetActive(false);
-		button02.gameObject.SetActive(false);
-		button03.gameObject.SetActive(false);
-		button04.gameObject.SetActive(false);
+		button01.SetActive(false);
+		button02.SetActive(false);
+		button03.SetActive(false);
+		button04.SetActive(false);
 
-		customizedMenu.gameObject.SetActive(false);
-		defaultMenu.gameObject.SetActive(true);
+		customizedMenu.SetActive(false);
+		defaultMenu.SetActive(true);
 		SaveManager.customControls = 0;
 	}
 }

@@ -209,11 +209,11 @@ public class PlayerScript : MonoBehaviour {
 		{
 			// Scaled by deltaTime times 60, so the spin is 10 degrees per frame at 60 fps and the
 			// same rate at any other frame rate.
-			player.gameObject.transform.Rotate(0,0,10 * Time.deltaTime * 60);
+			player.transform.Rotate(0,0,10 * Time.deltaTime * 60);
 		}
 		else if (!goingLeft && playerMoving == true)
 		{
-			player.gameObject.transform.Rotate(0,0,-10 * Time.deltaTime * 60);
+			player.transform.Rotate(0,0,-10 * Time.deltaTime * 60);
 		}
 		if (playerMoving == false)
 		{

@@ -82,7 +82,7 @@ public class ResolutionMenu : MonoBehaviour
                 // windowedMode 0 means fullscreen.
                 Screen.SetResolution(Screen.width, Screen.height, true);
 
-                windowedButton.GetComponent<SpriteRenderer>().enabled = true;
+                windowedButton.enabled = true;
 
             }
 
@@ -91,7 +91,7 @@ public class ResolutionMenu : MonoBehaviour
 
                 Screen.SetResolution(Screen.width, Screen.height, false);
 
-                windowedButton.GetComponent<SpriteRenderer>().enabled = false;
+                windowedButton.enabled = false;
 
             }
 
@@ -100,7 +100,7 @@ public class ResolutionMenu : MonoBehaviour
 
                 QualitySettings.vSyncCount = 0;
 
-                vsyncButton.GetComponent<SpriteRenderer>().enabled = false;
+                vsyncButton.enabled = false;
 
             }
 
@@ -109,7 +109,7 @@ public class ResolutionMenu : MonoBehaviour
 
                 QualitySettings.vSyncCount = 1;
 
-                vsyncButton.GetComponent<SpriteRenderer>().enabled = true;
+                vsyncButton.enabled = true;
 
             }
 
@@ -122,14 +122,14 @@ public class ResolutionMenu : MonoBehaviour
             if (Screen.width == resolutions[currentRes].width && Screen.height == resolutions[currentRes].height)
             {
 
-                applyButton.GetComponent<SpriteRenderer>().enabled = true;
+                applyButton.enabled = true;
 
             }
 
             else
             {
 
-                applyButton.GetComponent<SpriteRenderer>().enabled = true;
+                applyButton.enabled = true;
 
             }
 
