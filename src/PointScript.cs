@@ -13,7 +13,7 @@ public class PointScript : MonoBehaviour {
 	public GameObject actualPoint;
 	public GameObject actualParticle;
 	public Vector3[] pointSpawn;
-	private int pointSpawn2;
+	private int pointSpawnIndex;
 	private bool pointMoveForward;
 	private bool growParticle;
 	private float pointSpawnTimer;
@@ -30,18 +30,18 @@ public class PointScript : MonoBehaviour {
 		{
 
 			// The int overload of Random.Range excludes the max, so this yields 0 to 11.
-			pointSpawn2 = Random.Range(0,12);
+			pointSpawnIndex = Random.Range(0,12);
 
 		}
 
 		else
 		{
 
-			pointSpawn2 = Random.Range(0,4);
+			pointSpawnIndex = Random.Range(0,4);
 
 		}
 
-		transform.position = pointSpawn[pointSpawn2];
+		transform.position = pointSpawn[pointSpawnIndex];
 
 		// Collider and visual stay off until the spawn delay in Update has passed, so the point
 		// cannot be grabbed or hit before it appears.
@@ -137,7 +137,7 @@ public class PointScript : MonoBehaviour {
 
 		// Each pair of indices sits on one extra track, so disabling that track mid-round removes
 		// any point on it and frees the slot for a new one.
-		if (pointSpawn2 == 4 && Gameplay.Track06Enabled == false || pointSpawn2 == 8 && Gameplay.Track06Enabled == false)
+		if (pointSpawnIndex == 4 && Gameplay.Track06Enabled == false || pointSpawnIndex == 8 && Gameplay.Track06Enabled == false)
 		{
 
 			Instantiate(pointExplodeParticle, gameObject.transform.position, Quaternion.identity);
@@ -148,18 +148,7 @@ public class PointScript : MonoBehaviour {
 
 		}
 
-		if (pointSpawn2 == 5 && Gameplay.Track05Enabled == false || pointSpawn2 == 9 && Gameplay.Track05Enabled == false)
-		{
-			
-			Instantiate(pointExplodeParticle, gameObject.transform.position, Quaternion.identity);
-
-			Gameplay.pointPresent = false;
-
-			Destroy(gameObject);
-
-		}
-
-		if (pointSpawn2 == 6 && Gameplay.Track07Enabled == false || pointSpawn2 == 10 && Gameplay.Track07Enabled == false)
+		if (pointSpawnIndex == 5 && Gameplay.Track05Enabled == false || pointSpawnIndex == 9 && Gameplay.Track05Enabled == false)
 		{
 			
 			Instantiate(pointExplodeParticle, gameObject.transform.position, Quaternion.identity);
@@ -170,7 +159,18 @@ public class PointScript : MonoBehaviour {
 
 		}
 
-		if (pointSpawn2 == 7 && Gameplay.Track08Enabled == false || pointSpawn2 == 11 && Gameplay.Track08Enabled == false)
+		if (pointSpawnIndex == 6 && Gameplay.Track07Enabled == false || pointSpawnIndex == 10 && Gameplay.Track07Enabled == false)
+		{
+			
+			Instantiate(pointExplodeParticle, gameObject.transform.position, Quaternion.identity);
+
+			Gameplay.pointPresent = false;
+
+			Destroy(gameObject);
+
+		}
+
+		if (pointSpawnIndex == 7 && Gameplay.Track08Enabled == false || pointSpawnIndex == 11 && Gameplay.Track08Enabled == false)
 		{
 			
 			Instantiate(pointExplodeParticle, gameObject.transform.position, Quaternion.identity);
@@ -186,7 +186,7 @@ public class PointScript : MonoBehaviour {
 		if(actualParticle.activeSelf == true)
 		{
 
-			if(pointSpawn2 == 0)
+			if(pointSpawnIndex == 0)
 			{
 
 				if (pointMoveForward == true)
@@ -232,7 +232,7 @@ public class PointScript : MonoBehaviour {
 
 			}
 
-			if(pointSpawn2 == 1)
+			if(pointSpawnIndex == 1)
 			{
 
 				if (pointMoveForward == true)
@@ -275,7 +275,7 @@ public class PointScript : MonoBehaviour {
 
 			}
 
-			if(pointSpawn2 == 2)
+			if(pointSpawnIndex == 2)
 			{
 
 				if (pointMoveForward == true)
@@ -318,7 +318,7 @@ public class PointScript : MonoBehaviour {
 
 			}
 
-			if(pointSpawn2 == 3)
+			if(pointSpawnIndex == 3)
 			{
 
 				if (pointMoveForward == true)
@@ -363,7 +363,7 @@ public class PointScript : MonoBehaviour {
 
 			// The diagonal tracks move on both axes toward two end points, but only x is checked
 			// to flip direction.
-			if (pointSpawn2 == 4 || pointSpawn2 == 8)
+			if (pointSpawnIndex == 4 || pointSpawnIndex == 8)
 			{
 
 				if (pointMoveForward == true)
@@ -406,7 +406,7 @@ public class PointScript : MonoBehaviour {
 
 			}
 
-			if (pointSpawn2 == 5 || pointSpawn2 == 9)
+			if (pointSpawnIndex == 5 || pointSpawnIndex == 9)
 			{
 
 				if (pointMoveForward == true)
@@ -449,7 +449,7 @@ public class PointScript : MonoBehaviour {
 
 			}
 
-			if (pointSpawn2 == 6 || pointSpawn2 == 10)
+			if (pointSpawnIndex == 6 || pointSpawnIndex == 10)
 			{
 
 				if (pointMoveForward == true)
@@ -492,7 +492,7 @@ public class PointScript : MonoBehaviour {
 
 			}
 
-			if (pointSpawn2 == 7 || pointSpawn2 == 11)
+			if (pointSpawnIndex == 7 || pointSpawnIndex == 11)
 			{
 
 				if (pointMoveForward == true)
