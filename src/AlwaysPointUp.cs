@@ -17,9 +17,9 @@ public class AlwaysPointUp : MonoBehaviour {
 	void LateUpdate () {
         if (Gameplay.gameOn == true)
         {
-            if (transform.rotation != Quaternion.Euler(0f, 0f, 0f))
+            if (transform.rotation != Quaternion.identity)
             {
-                transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+                transform.rotation = Quaternion.identity;
             }   
         }
     }
