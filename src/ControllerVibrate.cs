@@ -19,7 +19,7 @@ public class ControllerVibrate : MonoBehaviour {
         vibrateSmall = false;
         vibrating = false;
         vibrateTimer = 0f;
-        // Overrides the 0.5 default at line 877's field initialiser, so every rumble lasts 0.5 s.
+        // Overrides the field's 0.3 default, so every rumble lasts 0.5 s.
         vibrateLength = 0.5f;
 	}
 	

@@ -43,8 +43,8 @@ public class Triangles : MonoBehaviour {
     public float trackBrightnessMin;
     public float trackBrightnessSpeed;
     /// <summary>
-    /// Static and never read in this class; it only pulses between trackBrightnessMin and
-    /// trackBrightnessMax for whatever else reads it.
+    /// Static, so the track borders (FlashingTracks) can read it; Update pulses it between
+    /// trackBrightnessMin and trackBrightnessMax.
     /// </summary>
     public static float trackBrightness = 0.6f;
     bool trackBrightnessUp;
